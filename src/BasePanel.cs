@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BasePanel : MonoBehaviour
+{
+    public void OnCloseButtonClicked()
+    {
+        GameNavigationController.Instance.PopMenu();
+    }
+}
