@@ -15,6 +15,11 @@ public class UITexture : UIWidget
     public float fillAmount = 1f;
 }
 
+public class UILabel : UIWidget
+{
+    public string text;
+}
+
 public class UISprite : UIWidget
 {
     public string spriteName;

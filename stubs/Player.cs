@@ -140,6 +140,8 @@ public static class Player
             case UITexture texture:
                 return Describe(texture.gameObject) + ", texture " + (texture.mainTexture == null ? "none" : texture.mainTexture.name)
                     + ", colour " + texture.color + ", fill " + texture.fillAmount;
+            case UILabel label:
+                return Describe(label.gameObject) + ", text " + label.text;
             case UISprite sprite:
                 return Describe(sprite.gameObject) + ", sprite " + sprite.spriteName;
             case Behaviour behaviour:

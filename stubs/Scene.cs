@@ -32,7 +32,7 @@ public static class Scene
         Prefab(GameState.TrouserSewingPanel, typeof(PantSewingPanel));
         Prefab(GameState.DressupScreenPanel, typeof(DressupScreenPanel));
         Prefab(GameState.RateUsPopUp, typeof(RateScript));
-        Prefab(GameState.WatchVideoPopUp, typeof(BasePanel));
+        Prefab(GameState.WatchVideoPopUp, typeof(WatchVideoPopUp));
         Prefab(GameState.DailyBonusPopUp, typeof(BasePanel));
         Prefab(GameState.Store, typeof(BasePanel));
         Prefab(GameState.PrivacyPolicyPanel, typeof(BasePanel));

@@ -1,6 +1,6 @@
 // Plain stand-ins for the plug-ins of outside services, which can't be reached here: the Chartboost
-// ad network, Google Analytics, the native share sheet and the ad manager. Each prints what it would
-// do, one line a call.
+// ad network, Google Analytics, the native share sheet and the ad manager, which has no rewarded
+// video. Each prints what it would do, one line a call.
 using System;
 using UnityEngine;
 
@@ -66,6 +66,12 @@ public class AdvertisementManager : Singleton<AdvertisementManager>
 {
     public bool firstSessionPlayed;
 
+    /// <summary>
+    /// Set only by a test's own call: the ad network can't be reached here, so otherwise no
+    /// rewarded video is ever watched.
+    /// </summary>
+    public bool testVideoWatched;
+
     public void ShowBannerAd()
     {
         Console.WriteLine("ad: banner shown");
@@ -79,5 +85,20 @@ public class AdvertisementManager : Singleton<AdvertisementManager>
     public void ShowAd(eAdsLoop adsLoop)
     {
         Console.WriteLine("ad: interstitial " + adsLoop);
+    }
+
+    /// <summary>
+    /// Shows a rewarded video, and calls onWatched when it has been watched to its end.
+    /// </summary>
+    public void ShowRewardedVideo(Action onWatched)
+    {
+        if (!testVideoWatched)
+        {
+            Console.WriteLine("ad: no rewarded video available");
+            return;
+        }
+
+        Console.WriteLine("ad: rewarded video watched");
+        onWatched();
     }
 }

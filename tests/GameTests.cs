@@ -404,4 +404,43 @@ public class GameTests
         Assert.Equal(GameState.MainMenuPanel, State);
         Assert.Contains("ad: banner hidden", output.ToString());
     }
+
+    [Fact]
+    public void WatchVideoPopUpShowsTheLockedItemAndUnlocksNothingWithoutAVideo()
+    {
+        Tap(Top<MainMenuPanel>().OnPlayButtonClicked);
+        Tap(() => Top<SelectionScreenPanel>().OnCharacterClicked(new GameObject("1")));
+        var popup = Top<WatchVideoPopUp>();
+        Assert.Equal("Amber", popup.itemLabel.text);
+        Assert.Equal("Characters/1", popup.itemTexture.mainTexture.name);
+
+        Tap(popup.OnWatchVideoButtonClicked);
+        Assert.True(GameManager.Instance.charactersDictionary["Character1"].isLocked);
+        Assert.Equal(GameState.WatchVideoPopUp, State);
+        Assert.Contains("ad: no rewarded video available", output.ToString());
+
+        Tap(popup.OnCloseButtonClicked);
+        Assert.Equal(GameState.SelectionScene, State);
+    }
+
+    [Fact]
+    public void WatchedVideoUnlocksTheItemAndThePanelBeneathShowsIt()
+    {
+        AdvertisementManager.Instance.testVideoWatched = true;
+
+        ShirtSelectionPanel colours = Open(GameState.ShirtSelectionPanel);
+        Tap(() => colours.OnClothClicked(colours.colorsList[4]));
+        Tap(Top<WatchVideoPopUp>().OnWatchVideoButtonClicked);
+        Assert.False(GameManager.Instance.ShirtSelectionDictionary["5"].isLocked);
+        Assert.Equal(GameState.ShirtSelectionPanel, State);
+        Assert.False(Shown(colours.colorsList[4], 1));
+
+        DressupScreenPanel dressup = Open(GameState.DressupScreenPanel);
+        var shirt = dressup.shirtGrid.transform.GetChild(4).gameObject;
+        Tap(() => dressup.OnShirtItemClicked(shirt));
+        Tap(Top<WatchVideoPopUp>().OnWatchVideoButtonClicked);
+        Assert.False(GameManager.Instance.shirtsDictionary["5"].isLocked);
+        Assert.Equal(GameState.DressupScreenPanel, State);
+        Assert.False(Shown(shirt, 0));
+    }
 }
