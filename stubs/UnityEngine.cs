@@ -38,19 +38,14 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Instantiate(original, null);
-        }
-
         /// <summary>
         /// A deep copy of a GameObject with its children and components, in which every field or
         /// array element that points into the copied tree points at the copy.
         /// </summary>
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        public static GameObject Instantiate(GameObject original, Transform parent)
         {
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
-            var copy = Copy(original as GameObject, parent, map);
+            var copy = Copy(original, parent, map);
 
             foreach (var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)))
             {
@@ -63,7 +58,7 @@ namespace UnityEngine
                 }
             }
 
-            return (T)(object)copy;
+            return copy;
         }
 
         private static GameObject Copy(GameObject original, Transform parent, Dictionary<Object, Object> map)
@@ -268,11 +263,6 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
 
         public Transform parent { get; private set; }
-
-        public int childCount
-        {
-            get { return children.Count; }
-        }
 
         public void SetParent(Transform newParent)
         {
