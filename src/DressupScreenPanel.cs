@@ -107,7 +107,7 @@ public class DressupScreenPanel : BasePanel
 		boyOutfitPlacementPosition = outfitTextureBoy.transform.position;
 		girlOutfitPlacementPosition = outfitTextureGirl.transform.position;
 
-		InvokeRepeating("EyeBlinkOn",2.0f,(float)NGUITools.RandomRange(1,3));
+		InvokeRepeating("EyeBlinkOn",2.0f,NGUITools.RandomRange(1,3));
 
 		if(Singleton<GameManager>.Instance.charactersDictionary["Character1"].isLocked)
 		{
