@@ -4,7 +4,7 @@ using ChartboostSDK;
 public class DressupScreenPanel : BasePanel
 {
 
-	BaseItem itemsToUnlock;
+	BaseItem itemToUnlock;
 	public GameObject shirtScrollView;
 	public GameObject pantsScrollViewBoy;
 	public GameObject pantsScrollViewGirl;
@@ -249,7 +249,7 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnShirtItemClicked(GameObject index)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.shirtsDictionary[index.name];
+		itemToUnlock = Singleton<GameManager>.Instance.shirtsDictionary[index.name];
 
 		if(!Singleton<GameManager>.Instance.shirtsDictionary[index.name].isLocked)
 		{
@@ -275,7 +275,7 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Shirt";
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Shirts/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
@@ -284,7 +284,7 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnBoyPantItemClicked(GameObject index)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.boyPantsDictionary[index.name];
+		itemToUnlock = Singleton<GameManager>.Instance.boyPantsDictionary[index.name];
 
 		if(!Singleton<GameManager>.Instance.boyPantsDictionary[index.name].isLocked)
 		{
@@ -308,7 +308,7 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Pant";
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"BoyPants/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
@@ -318,7 +318,7 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnGirlPantItemClicked(GameObject index)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.girlPantsDictionary[index.name];
+		itemToUnlock = Singleton<GameManager>.Instance.girlPantsDictionary[index.name];
 
 		if(!Singleton<GameManager>.Instance.girlPantsDictionary[index.name].isLocked)
 		{
@@ -342,7 +342,7 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Skirt";
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"GirlPants/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
@@ -352,7 +352,7 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnShoeItemClicked(GameObject index)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.shoesDictionary[index.name];
+		itemToUnlock = Singleton<GameManager>.Instance.shoesDictionary[index.name];
 
 		if(!Singleton<GameManager>.Instance.shoesDictionary[index.name].isLocked)
 		{
@@ -381,7 +381,7 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Shoes";
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Shoes/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
@@ -390,7 +390,7 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnHatsItemClicked(GameObject index)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.hatsDictionary[index.name];
+		itemToUnlock = Singleton<GameManager>.Instance.hatsDictionary[index.name];
 
 		if(!Singleton<GameManager>.Instance.hatsDictionary[index.name].isLocked)
 		{
@@ -420,7 +420,7 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Hat";
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Hats/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
@@ -429,7 +429,7 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnDressesItemClicked(GameObject index)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.dressesDictionary[index.name];
+		itemToUnlock = Singleton<GameManager>.Instance.dressesDictionary[index.name];
 
 		if(!Singleton<GameManager>.Instance.dressesDictionary[index.name].isLocked)
 		{
@@ -452,7 +452,7 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Dress";
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Dresses/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
@@ -461,7 +461,7 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnBoyOutfitItemClicked(GameObject index)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.boyOutfitsDictionary[index.name];
+		itemToUnlock = Singleton<GameManager>.Instance.boyOutfitsDictionary[index.name];
 
 		if(!Singleton<GameManager>.Instance.boyOutfitsDictionary[index.name].isLocked)
 		{
@@ -487,7 +487,7 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Outfit";
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"BoyOutfit/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
@@ -496,7 +496,7 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnGirlOutfitItemClicked(GameObject index)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.girlOutfitsDictionary[index.name];
+		itemToUnlock = Singleton<GameManager>.Instance.girlOutfitsDictionary[index.name];
 
 		if(!Singleton<GameManager>.Instance.girlOutfitsDictionary[index.name].isLocked)
 		{
@@ -523,7 +523,7 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Outfit";
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"GirlOutfit/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);

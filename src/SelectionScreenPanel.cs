@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SelectionScreenPanel : BasePanel
 {
-    private BaseItem itemsToUnlock;
+    private BaseItem itemToUnlock;
 
     public GameObject[] characters;
 
@@ -53,7 +53,7 @@ public class SelectionScreenPanel : BasePanel
     {
         // Keys are "Character" plus the object name. For example, object "2" reads "Character2"
         // and stores index 2.
-        itemsToUnlock = GameManager.Instance.charactersDictionary["Character" + characterClicked.name];
+        itemToUnlock = GameManager.Instance.charactersDictionary["Character" + characterClicked.name];
 
         if (!GameManager.Instance.charactersDictionary["Character" + characterClicked.name].isLocked)
         {
@@ -64,7 +64,7 @@ public class SelectionScreenPanel : BasePanel
         {
             // A locked character goes to InAppPurchases and opens the watch-video popup instead of
             // moving on.
-            InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+            InAppPurchases.Instance.itemToUnlock = itemToUnlock;
             InAppPurchases.Instance.itemToUnlockText = "Amber";
             InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Characters/1");
             GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
