@@ -130,120 +130,120 @@ public class DressupScreenPanel : BasePanel
 
 	public void InitializeShirts()
 	{
-		int tempInt=0;
+		int index=0;
 
-		foreach(string shirtName in Singleton<GameManager>.Instance.shirtsDictionary.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.shirtsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.shirtsDictionary[shirtName].isLocked)
+			if(!Singleton<GameManager>.Instance.shirtsDictionary[key].isLocked)
 			{
-				shirtGrid.transform.GetChild(tempInt).transform.GetChild(0).gameObject.SetActive(false);
+				shirtGrid.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			tempInt++;
+			index++;
 		}
 	}
 
 	public void InitializeBoyPants()
 	{
-		int tempInt=0;
+		int index=0;
 
-		foreach(string shirtName in Singleton<GameManager>.Instance.boyPantsDictionary.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.boyPantsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.boyPantsDictionary[shirtName].isLocked)
+			if(!Singleton<GameManager>.Instance.boyPantsDictionary[key].isLocked)
 			{
-				pantsGridBoy.transform.GetChild(tempInt).transform.GetChild(0).gameObject.SetActive(false);
+				pantsGridBoy.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			tempInt++;
+			index++;
 		}
 	}
 
 	public void InitializeGirlPants()
 	{
-		int tempInt=0;
+		int index=0;
 
-		foreach(string shirtName in Singleton<GameManager>.Instance.girlPantsDictionary.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.girlPantsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.girlPantsDictionary[shirtName].isLocked)
+			if(!Singleton<GameManager>.Instance.girlPantsDictionary[key].isLocked)
 			{
-				pantsGridGirl.transform.GetChild(tempInt).transform.GetChild(0).gameObject.SetActive(false);
+				pantsGridGirl.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			tempInt++;
+			index++;
 		}
 	}
 
 	public void InitializeShoes()
 	{
-		int tempInt=1;
+		int index=1;
 
-		foreach(string shirtName in Singleton<GameManager>.Instance.shoesDictionary.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.shoesDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.shoesDictionary[shirtName].isLocked)
+			if(!Singleton<GameManager>.Instance.shoesDictionary[key].isLocked)
 			{
-				shoesGrid.transform.GetChild(tempInt).transform.GetChild(0).gameObject.SetActive(false);
+				shoesGrid.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			tempInt++;
+			index++;
 		}
 	}
 	public void InitializeHats()
 	{
-		int tempInt=1;
+		int index=1;
 
-		foreach(string shirtName in Singleton<GameManager>.Instance.hatsDictionary.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.hatsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.hatsDictionary[shirtName].isLocked)
+			if(!Singleton<GameManager>.Instance.hatsDictionary[key].isLocked)
 			{
-				hatsGrid.transform.GetChild(tempInt).transform.GetChild(0).gameObject.SetActive(false);
+				hatsGrid.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			tempInt++;
+			index++;
 		}
 	}
 
 	public void InitializeBoyOutfits()
 	{
-		int tempInt=0;
+		int index=0;
 
-		foreach(string shirtName in Singleton<GameManager>.Instance.boyOutfitsDictionary.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.boyOutfitsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.boyOutfitsDictionary[shirtName].isLocked)
+			if(!Singleton<GameManager>.Instance.boyOutfitsDictionary[key].isLocked)
 			{
-				outfitsGridBoy.transform.GetChild(tempInt).transform.GetChild(0).gameObject.SetActive(false);
+				outfitsGridBoy.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			tempInt++;
+			index++;
 		}
 	}
 
 	public void InitializeGirlOutfits()
 	{
-		int tempInt=0;
+		int index=0;
 
-		foreach(string shirtName in Singleton<GameManager>.Instance.girlOutfitsDictionary.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.girlOutfitsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.girlOutfitsDictionary[shirtName].isLocked)
+			if(!Singleton<GameManager>.Instance.girlOutfitsDictionary[key].isLocked)
 			{
-				outfitsGridGirl.transform.GetChild(tempInt).transform.GetChild(0).gameObject.SetActive(false);
+				outfitsGridGirl.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			tempInt++;
+			index++;
 		}
 	}
 
 	public void InitializeDresses()
 	{
-		int tempInt=0;
+		int index=0;
 
-		foreach(string shirtName in Singleton<GameManager>.Instance.dressesDictionary.Keys)
+		foreach(string key in Singleton<GameManager>.Instance.dressesDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.dressesDictionary[shirtName].isLocked)
+			if(!Singleton<GameManager>.Instance.dressesDictionary[key].isLocked)
 			{
-				dressesGrid.transform.GetChild(tempInt).transform.GetChild(0).gameObject.SetActive(false);
+				dressesGrid.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
 
-			tempInt++;
+			index++;
 		}
 	}
 
