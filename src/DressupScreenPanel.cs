@@ -76,12 +76,12 @@ public class DressupScreenPanel : BasePanel
 		InitializeGirlOutfits();
 		InitializeDresses();
 
-		characterTexture.mainTexture = Resources.Load<Texture>("Characters/"+Singleton<GameManager>.Instance.selectedCharacetrIndex);
-		shirtTexture.color = Singleton<GameManager>.Instance.selectedShirtColor;
-		boyPantTexture.color = Singleton<GameManager>.Instance.selectedTrouserColor;
-		girlPantTexture.color = Singleton<GameManager>.Instance.selectedTrouserColor;
+		characterTexture.mainTexture = Resources.Load<Texture>("Characters/"+GameManager.Instance.selectedCharacetrIndex);
+		shirtTexture.color = GameManager.Instance.selectedShirtColor;
+		boyPantTexture.color = GameManager.Instance.selectedTrouserColor;
+		girlPantTexture.color = GameManager.Instance.selectedTrouserColor;
 
-		if((Singleton<GameManager>.Instance.selectedCharacetrIndex == 0)||(Singleton<GameManager>.Instance.selectedCharacetrIndex == 2))
+		if((GameManager.Instance.selectedCharacetrIndex == 0)||(GameManager.Instance.selectedCharacetrIndex == 2))
 		{
 			boyPantTexture.gameObject.SetActive(true);
 			girlPantTexture.mainTexture = null;
@@ -109,7 +109,7 @@ public class DressupScreenPanel : BasePanel
 
 		InvokeRepeating("EyeBlinkOn",2.0f,NGUITools.RandomRange(1,3));
 
-		if(Singleton<GameManager>.Instance.charactersDictionary["Character1"].isLocked)
+		if(GameManager.Instance.charactersDictionary["Character1"].isLocked)
 		{
 			lockCharacter.SetActive(true);
 			nextCharacter.SetActive(false);
@@ -120,21 +120,21 @@ public class DressupScreenPanel : BasePanel
 
 	void EyeBlinkOn()
 	{
-		eyeBlink[Singleton<GameManager>.Instance.selectedCharacetrIndex].SetActive(true);
+		eyeBlink[GameManager.Instance.selectedCharacetrIndex].SetActive(true);
 		Invoke("EyeBlinkOff",0.3f);
 	}
 	void EyeBlinkOff()
 	{
-		eyeBlink[Singleton<GameManager>.Instance.selectedCharacetrIndex].SetActive(false);
+		eyeBlink[GameManager.Instance.selectedCharacetrIndex].SetActive(false);
 	}
 
 	public void InitializeShirts()
 	{
 		int index=0;
 
-		foreach(string key in Singleton<GameManager>.Instance.shirtsDictionary.Keys)
+		foreach(string key in GameManager.Instance.shirtsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.shirtsDictionary[key].isLocked)
+			if(!GameManager.Instance.shirtsDictionary[key].isLocked)
 			{
 				shirtGrid.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -147,9 +147,9 @@ public class DressupScreenPanel : BasePanel
 	{
 		int index=0;
 
-		foreach(string key in Singleton<GameManager>.Instance.boyPantsDictionary.Keys)
+		foreach(string key in GameManager.Instance.boyPantsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.boyPantsDictionary[key].isLocked)
+			if(!GameManager.Instance.boyPantsDictionary[key].isLocked)
 			{
 				pantsGridBoy.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -162,9 +162,9 @@ public class DressupScreenPanel : BasePanel
 	{
 		int index=0;
 
-		foreach(string key in Singleton<GameManager>.Instance.girlPantsDictionary.Keys)
+		foreach(string key in GameManager.Instance.girlPantsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.girlPantsDictionary[key].isLocked)
+			if(!GameManager.Instance.girlPantsDictionary[key].isLocked)
 			{
 				pantsGridGirl.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -177,9 +177,9 @@ public class DressupScreenPanel : BasePanel
 	{
 		int index=1;
 
-		foreach(string key in Singleton<GameManager>.Instance.shoesDictionary.Keys)
+		foreach(string key in GameManager.Instance.shoesDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.shoesDictionary[key].isLocked)
+			if(!GameManager.Instance.shoesDictionary[key].isLocked)
 			{
 				shoesGrid.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -191,9 +191,9 @@ public class DressupScreenPanel : BasePanel
 	{
 		int index=1;
 
-		foreach(string key in Singleton<GameManager>.Instance.hatsDictionary.Keys)
+		foreach(string key in GameManager.Instance.hatsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.hatsDictionary[key].isLocked)
+			if(!GameManager.Instance.hatsDictionary[key].isLocked)
 			{
 				hatsGrid.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -206,9 +206,9 @@ public class DressupScreenPanel : BasePanel
 	{
 		int index=0;
 
-		foreach(string key in Singleton<GameManager>.Instance.boyOutfitsDictionary.Keys)
+		foreach(string key in GameManager.Instance.boyOutfitsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.boyOutfitsDictionary[key].isLocked)
+			if(!GameManager.Instance.boyOutfitsDictionary[key].isLocked)
 			{
 				outfitsGridBoy.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -221,9 +221,9 @@ public class DressupScreenPanel : BasePanel
 	{
 		int index=0;
 
-		foreach(string key in Singleton<GameManager>.Instance.girlOutfitsDictionary.Keys)
+		foreach(string key in GameManager.Instance.girlOutfitsDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.girlOutfitsDictionary[key].isLocked)
+			if(!GameManager.Instance.girlOutfitsDictionary[key].isLocked)
 			{
 				outfitsGridGirl.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -236,9 +236,9 @@ public class DressupScreenPanel : BasePanel
 	{
 		int index=0;
 
-		foreach(string key in Singleton<GameManager>.Instance.dressesDictionary.Keys)
+		foreach(string key in GameManager.Instance.dressesDictionary.Keys)
 		{
-			if(!Singleton<GameManager>.Instance.dressesDictionary[key].isLocked)
+			if(!GameManager.Instance.dressesDictionary[key].isLocked)
 			{
 				dressesGrid.transform.GetChild(index).transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -249,9 +249,9 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnShirtItemClicked(GameObject index)
 	{
-		itemToUnlock = Singleton<GameManager>.Instance.shirtsDictionary[index.name];
+		itemToUnlock = GameManager.Instance.shirtsDictionary[index.name];
 
-		if(!Singleton<GameManager>.Instance.shirtsDictionary[index.name].isLocked)
+		if(!GameManager.Instance.shirtsDictionary[index.name].isLocked)
 		{
 			shirtTexture.color = Color.white;
 			shirtTexture.mainTexture = Resources.Load<Texture>(@"Shirts/"+index.name);
@@ -275,18 +275,18 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Shirt";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Shirts/"+index.name);
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Shirt";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Shirts/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
 
 	public void OnBoyPantItemClicked(GameObject index)
 	{
-		itemToUnlock = Singleton<GameManager>.Instance.boyPantsDictionary[index.name];
+		itemToUnlock = GameManager.Instance.boyPantsDictionary[index.name];
 
-		if(!Singleton<GameManager>.Instance.boyPantsDictionary[index.name].isLocked)
+		if(!GameManager.Instance.boyPantsDictionary[index.name].isLocked)
 		{
 			boyPantTexture.color = Color.white;
 			boyPantTexture.mainTexture = Resources.Load<Texture>(@"BoyPants/"+index.name);
@@ -308,9 +308,9 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Pant";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"BoyPants/"+index.name);
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Pant";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"BoyPants/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 
@@ -318,9 +318,9 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnGirlPantItemClicked(GameObject index)
 	{
-		itemToUnlock = Singleton<GameManager>.Instance.girlPantsDictionary[index.name];
+		itemToUnlock = GameManager.Instance.girlPantsDictionary[index.name];
 
-		if(!Singleton<GameManager>.Instance.girlPantsDictionary[index.name].isLocked)
+		if(!GameManager.Instance.girlPantsDictionary[index.name].isLocked)
 		{
 			girlPantTexture.color = Color.white;
 			girlPantTexture.mainTexture = Resources.Load<Texture>(@"GirlPants/"+index.name);
@@ -342,9 +342,9 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Skirt";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"GirlPants/"+index.name);
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Skirt";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"GirlPants/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 
@@ -352,9 +352,9 @@ public class DressupScreenPanel : BasePanel
 
 	public void OnShoeItemClicked(GameObject index)
 	{
-		itemToUnlock = Singleton<GameManager>.Instance.shoesDictionary[index.name];
+		itemToUnlock = GameManager.Instance.shoesDictionary[index.name];
 
-		if(!Singleton<GameManager>.Instance.shoesDictionary[index.name].isLocked)
+		if(!GameManager.Instance.shoesDictionary[index.name].isLocked)
 		{
 			shoesTexture.mainTexture = Resources.Load<Texture>(@"Shoes/"+index.name);
 			shoesTexture.transform.localScale = Vector3.one * 0.3f;
@@ -381,18 +381,18 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Shoes";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Shoes/"+index.name);
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Shoes";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Shoes/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
 
 	public void OnHatsItemClicked(GameObject index)
 	{
-		itemToUnlock = Singleton<GameManager>.Instance.hatsDictionary[index.name];
+		itemToUnlock = GameManager.Instance.hatsDictionary[index.name];
 
-		if(!Singleton<GameManager>.Instance.hatsDictionary[index.name].isLocked)
+		if(!GameManager.Instance.hatsDictionary[index.name].isLocked)
 		{
 			hatsTexture.mainTexture = Resources.Load<Texture>(@"Hats/"+index.name);
 			hatsTexture.transform.localScale = Vector3.one * 0.3f;
@@ -420,18 +420,18 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Hat";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Hats/"+index.name);
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Hat";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Hats/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
 
 	public void OnDressesItemClicked(GameObject index)
 	{
-		itemToUnlock = Singleton<GameManager>.Instance.dressesDictionary[index.name];
+		itemToUnlock = GameManager.Instance.dressesDictionary[index.name];
 
-		if(!Singleton<GameManager>.Instance.dressesDictionary[index.name].isLocked)
+		if(!GameManager.Instance.dressesDictionary[index.name].isLocked)
 		{
 			dressTexture.mainTexture = Resources.Load<Texture>(@"Dresses/"+index.name);
 			dressTexture.transform.localScale = Vector3.one * 0.3f;
@@ -452,18 +452,18 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Dress";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Dresses/"+index.name);
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Dress";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Dresses/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
 
 	public void OnBoyOutfitItemClicked(GameObject index)
 	{
-		itemToUnlock = Singleton<GameManager>.Instance.boyOutfitsDictionary[index.name];
+		itemToUnlock = GameManager.Instance.boyOutfitsDictionary[index.name];
 
-		if(!Singleton<GameManager>.Instance.boyOutfitsDictionary[index.name].isLocked)
+		if(!GameManager.Instance.boyOutfitsDictionary[index.name].isLocked)
 		{
 			outfitTextureBoy.mainTexture = Resources.Load<Texture>(@"BoyOutfit/"+index.name);
 			dressTexture.mainTexture = null;
@@ -487,18 +487,18 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Outfit";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"BoyOutfit/"+index.name);
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Outfit";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"BoyOutfit/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
 
 	public void OnGirlOutfitItemClicked(GameObject index)
 	{
-		itemToUnlock = Singleton<GameManager>.Instance.girlOutfitsDictionary[index.name];
+		itemToUnlock = GameManager.Instance.girlOutfitsDictionary[index.name];
 
-		if(!Singleton<GameManager>.Instance.girlOutfitsDictionary[index.name].isLocked)
+		if(!GameManager.Instance.girlOutfitsDictionary[index.name].isLocked)
 		{
 			outfitTextureGirl.mainTexture = Resources.Load<Texture>(@"GirlOutfit/"+index.name);
 			dressTexture.mainTexture = null;
@@ -523,9 +523,9 @@ public class DressupScreenPanel : BasePanel
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = "Outfit";
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"GirlOutfit/"+index.name);
+			InAppPurchases.Instance.itemToUnlock = itemToUnlock;
+			InAppPurchases.Instance.itemToUnlockText = "Outfit";
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"GirlOutfit/"+index.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
@@ -571,7 +571,7 @@ public class DressupScreenPanel : BasePanel
 	public void OnPantButtonClicked()
 	{
 		DisableAllGrids();
-		if((Singleton<GameManager>.Instance.selectedCharacetrIndex == 0)||(Singleton<GameManager>.Instance.selectedCharacetrIndex == 2))
+		if((GameManager.Instance.selectedCharacetrIndex == 0)||(GameManager.Instance.selectedCharacetrIndex == 2))
 		{
 			pantsScrollViewBoy.SetActive(true);
 		}
@@ -606,7 +606,7 @@ public class DressupScreenPanel : BasePanel
 	public void OnOutfitsButtonClicked()
 	{
 		DisableAllGrids();
-		if((Singleton<GameManager>.Instance.selectedCharacetrIndex == 0)||(Singleton<GameManager>.Instance.selectedCharacetrIndex == 2))
+		if((GameManager.Instance.selectedCharacetrIndex == 0)||(GameManager.Instance.selectedCharacetrIndex == 2))
 		{
 			outfitsScrollViewBoy.SetActive(true);
 		}
@@ -650,9 +650,9 @@ public class DressupScreenPanel : BasePanel
 
 	public void LockCharacterButtonClicked()
 	{
-		Singleton<InAppPurchases>.Instance.itemToUnlock = Singleton<GameManager>.Instance.charactersDictionary["Character1"];
-		Singleton<InAppPurchases>.Instance.itemToUnlockText = "Amber";
-		Singleton<InAppPurchases>.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Characters/1");
+		InAppPurchases.Instance.itemToUnlock = GameManager.Instance.charactersDictionary["Character1"];
+		InAppPurchases.Instance.itemToUnlockText = "Amber";
+		InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>(@"Characters/1");
 		GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 	}
 
